@@ -1,0 +1,17 @@
+namespace GoogleMobileAds.Common
+{
+    using GoogleMobileAds.Api;
+
+    internal interface IGoogleMobileAdsInterstitialClient
+    {
+        void CreateInterstitialAd(string adUnitId);
+
+        void LoadAd(AdRequest request);
+
+        bool IsLoaded();
+
+        void ShowInterstitial();
+
+        void DestroyInterstitial();
+    }
+}

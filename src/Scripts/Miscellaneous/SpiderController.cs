@@ -1,0 +1,71 @@
+using UnityEngine;
+
+public class SpiderController : MonoBehaviour
+{
+
+	public SpriteAnimation[] animScripts;
+	public SpriteAnimation currentAnimScript;
+
+	public float spiderMoveDelay = 3.0f;
+	float tmpSpiderMoveTimer;
+
+	Main ms;
+
+	bool moveUp = true;
+
+	// Use this for initialization
+	void Start ()
+	{
+		ms = Main.Instance;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		SpiderMove ();
+	}
+
+	public void SetCurrentAnimationScriptByIndex (int index)
+	{
+		currentAnimScript = animScripts [index];
+	}
+
+	void SetSpiderMoveTrue ()
+	{
+		ms.SpiderMoveTrue ();
+	}
+
+	void SetSpiderMoveFalse ()
+	{
+		ms.SpiderMoveFalse ();
+	}
+
+	void StopAnim ()
+	{
+		currentAnimScript.Stop (0);
+	}
+
+	void PlayAnim ()
+	{
+		currentAnimScript.Play (0);
+	}
+
+	void SpiderMove ()
+	{
+		if (ms.gameStarted && !ms.spiderMove) {
+			tmpSpiderMoveTimer += Time.deltaTime;
+
+			if (tmpSpiderMoveTimer >= spiderMoveDelay) {
+				tmpSpiderMoveTimer = 0;
+				moveUp = !moveUp;
+
+				if (moveUp) {
+					ms.spiderControllerAnimator.SetTrigger ("MoveUp");
+				} else if (!moveUp) {
+					ms.spiderControllerAnimator.SetTrigger ("MoveDown");
+				}
+			}
+		}
+
+	}
+}

@@ -22,3 +22,15 @@ public enum MusicPlayerMode
 	RandomPlay,
 	NormalPlay,
 }
+
+public class Menu : MonoBehaviour
+{
+	public static Menu Instance;
+
+	public MenuState state;
+
+	void Awake ()
+	{
+		Instance = this;
+	}
+}

@@ -27,6 +27,10 @@ public class ShopController : MonoBehaviour
 	{
 		Instance = this;
 
+		if (clearPrefsOnStart) {
+			PlayerPrefs.DeleteAll ();
+		}
+
 		currency = PlayerPrefs.GetInt ("shopcurrency", 0);
 
 		UpdateCurrencyUI ();

@@ -145,5 +145,7 @@ public class Main : MonoBehaviour
 
         SelectLevel.Instance.ShowLevelSelect();
         ResetWebCam();
+
+        activeLevel.SetActive(false);
     }
 }

@@ -135,13 +135,13 @@ public class Main : MonoBehaviour
     {
         spiderMove = canAct = gameStarted = false;
 
-        tmpSpiderMoveTimer = tmpTimer = 0;
+        bugController.tmpSpiderMoveTimer = tmpTimer = 0;
         exitIcon.SetActive(false);
 
         CloseGameMenu();
 
         spiderControllerAnimator.SetTrigger("Reset");
-        moveUp = true;
+        bugController.moveUp = true;
 
         SelectLevel.Instance.ShowLevelSelect();
         ResetWebCam();

@@ -7,11 +7,11 @@ public class SpiderController : MonoBehaviour
 	public SpriteAnimation currentAnimScript;
 
 	public float spiderMoveDelay = 3.0f;
-	float tmpSpiderMoveTimer;
+	public float tmpSpiderMoveTimer;
 
 	Main ms;
 
-	bool moveUp = true;
+	public bool moveUp = true;
 
 	// Use this for initialization
 	void Start ()

@@ -37,14 +37,15 @@ public static class Scene
 		return Resources.LoadAll (path).Cast<AudioClip> ().ToArray ();
 	}
 
-	static AudioClip Sound (string name)
+	static AudioClip Sound (AudioClip[] sounds, string name)
 	{
-		return Clips ("Sounds").First (clip => clip.name == name);
+		return sounds.First (clip => clip.name == name);
 	}
 
 	static void Build ()
 	{
 		objects.Clear ();
+		AudioClip[] sounds = Clips ("Sounds");
 		Make ("Menu").AddComponent<Menu> ();
 		ShopController shop = Make ("Shop").AddComponent<ShopController> ();
 		Main main = Make ("Main").AddComponent<Main> ();
@@ -61,8 +62,8 @@ public static class Scene
 		shop.shopUI = Make ("ShopUI");
 		shop.dialogUI = Make ("Dialog");
 		shop.lockUI = Make ("Lock");
-		shop.successSound = Sound ("success");
-		shop.denySound = Sound ("deny");
+		shop.successSound = Sound (sounds, "success");
+		shop.denySound = Sound (sounds, "deny");
 		ShopListItem listItem = Make ("ShopList").AddComponent<ShopListItem> ();
 		listItem.lockOnStart = true;
 		ShopItem item = Make ("ShopItem").AddComponent<ShopItem> ();
@@ -102,7 +103,7 @@ public static class Scene
 		}
 		main.gameMenu = Make ("GameMenu");
 		main.exitIcon = Make ("ExitIcon");
-		main.photoSound = Sound ("photo");
+		main.photoSound = Sound (sounds, "photo");
 
 		AdMob adMob = Make ("AdMob").AddComponent<AdMob> ();
 		adMob.bannerAdUnitId = "ca-app-pub-0000000000000000/1111111111";

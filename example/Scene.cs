@@ -134,14 +134,16 @@ public static class Scene
 		float seconds;
 		if (words.Length == 0) {
 			return;
-		} else if (words [0] == "wait" && words.Length == 2 && float.TryParse (words [1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
+		}
+		GameObject target = Find (words [0]);
+		if (words [0] == "wait" && words.Length == 2 && float.TryParse (words [1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
 			Wait (seconds);
 		} else if (words [0] == "wait" || words.Length < 2 || words.Length > 3) {
 			Console.WriteLine ("Unknown command: " + line);
-		} else if (Find (words [0]) == null) {
+		} else if (target == null) {
 			Console.WriteLine ("Unknown object: " + words [0]);
 		} else {
-			Find (words [0]).SendMessage (words [1], words.Length == 3 ? words [2] : null);
+			target.SendMessage (words [1], words.Length == 3 ? words [2] : null);
 		}
 		Engine.Frame (FrameTime);
 	}

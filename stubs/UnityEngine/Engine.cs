@@ -33,7 +33,7 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.realtimeSinceStartup += seconds;
 			List<Component> scripts = new List<Component> ();
-			foreach (GameObject gameObject in objects.ToArray ()) {
+			foreach (GameObject gameObject in objects) {
 				if (gameObject.activeSelf) {
 					scripts.AddRange (gameObject.components.FindAll (component => component is MonoBehaviour));
 				}

@@ -173,7 +173,7 @@ public class GameTests : SceneTest
 	}
 
 	[Fact]
-	public void CameraPlaysOnTheTextureAndStopsAndStarts ()
+	public void CameraPlaysOnTheTextureOnceAllowedAndStopsAndStarts ()
 	{
 		Assert.Same (Camera (), Get<UITexture> ("WebCam").material.mainTexture);
 		Assert.True (Camera ().isPlaying);
@@ -181,6 +181,16 @@ public class GameTests : SceneTest
 		Assert.False (Camera ().isPlaying);
 		WebCamHandler.Instance.StartWebCam ();
 		Assert.True (Camera ().isPlaying);
+
+		Application.userAllows = false;
+		Scene.Load ();
+		Application.userAllows = true;
+		Assert.Null (Camera ());
+		Scene.Command ("SelectLevel LoadLevel");
+		Scene.Command ("Main FreezeWebCam");
+		Assert.Equal (1, ShopController.Instance.currency);
+		Scene.Command ("Main CloseLevel");
+		Assert.False (Find ("Level0").activeSelf);
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's player loop and its static services (Time, Debug, Random, Screen,
 // Application, PlayerPrefs, Resources). The host program loads its scene and runs frames through Engine.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -13,6 +14,8 @@ namespace UnityEngine
 		internal const BindingFlags Methods = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
 		internal static List<GameObject> objects = new List<GameObject> ();
+		internal static List<AsyncOperation> requests = new List<AsyncOperation> ();
+		static List<(Component script, IEnumerator routine)> coroutines = new List<(Component, IEnumerator)> ();
 		internal static bool loading;
 
 		// Destroys the objects of the last scene, then builds the next one; what either does is not printed.
@@ -26,7 +29,9 @@ namespace UnityEngine
 			loading = false;
 		}
 
-		// Runs one frame of that many seconds: Start once for the scripts that have not started, then Update.
+		// Runs one frame of that many seconds: Start once for the scripts that have not started (a Start that
+		// yields goes on as a coroutine), then Update, then the answers to this frame's requests and the
+		// coroutines whose wait is over.
 		public static void Frame (float seconds)
 		{
 			Time.unscaledDeltaTime = seconds;
@@ -41,13 +46,38 @@ namespace UnityEngine
 			foreach (Component script in scripts) {
 				if (Live (script) && !script.started) {
 					script.started = true;
-					Message (script, "Start");
+					IEnumerator routine = Message (script, "Start") as IEnumerator;
+					if (routine != null && Step (script, routine)) {
+						coroutines.Add ((script, routine));
+					}
 				}
 			}
 			foreach (Component script in scripts) {
 				if (Live (script)) {
 					Message (script, "Update");
 				}
+			}
+			foreach (AsyncOperation request in requests) {
+				request.answer ();
+				request.isDone = true;
+			}
+			requests.Clear ();
+			foreach ((Component script, IEnumerator routine) coroutine in coroutines.ToArray ()) {
+				AsyncOperation waited = coroutine.routine.Current as AsyncOperation;
+				if (!coroutine.script || ((waited == null || waited.isDone) && !Step (coroutine.script, coroutine.routine))) {
+					coroutines.Remove (coroutine);
+				}
+			}
+		}
+
+		// Runs the coroutine on to its next yield; false once it has ended.
+		static bool Step (Component script, IEnumerator routine)
+		{
+			try {
+				return routine.MoveNext ();
+			} catch (Exception e) {
+				Debug.LogError (e.GetType ().Name + ": " + e.Message);
+				return false;
 			}
 		}
 
@@ -56,21 +86,20 @@ namespace UnityEngine
 			return script && script.gameObject.activeSelf;
 		}
 
-		internal static void Message (Component component, string name)
+		internal static object Message (Component component, string name)
 		{
 			MethodInfo method = component.GetType ().GetMethod (name, Methods, Type.EmptyTypes);
-			if (method != null) {
-				Invoke (component, method, null);
-			}
+			return method == null ? null : Invoke (component, method, null);
 		}
 
 		// As in Unity, an exception in a script is logged and the game goes on.
-		internal static void Invoke (Component component, MethodInfo method, object[] arguments)
+		internal static object Invoke (Component component, MethodInfo method, object[] arguments)
 		{
 			try {
-				method.Invoke (component, arguments);
+				return method.Invoke (component, arguments);
 			} catch (TargetInvocationException e) {
 				Debug.LogError (e.InnerException.GetType ().Name + ": " + e.InnerException.Message);
+				return null;
 			}
 		}
 	}
@@ -126,6 +155,14 @@ namespace UnityEngine
 		public const int NeverSleep = -1;
 	}
 
+	// What a coroutine waits for: done once the engine has answered it, at the end of its frame.
+	public class AsyncOperation
+	{
+		internal Action answer;
+
+		public bool isDone { get; internal set; }
+	}
+
 	public enum UserAuthorization
 	{
 		WebCam = 1,
@@ -140,10 +177,17 @@ namespace UnityEngine
 			Debug.Log ("Opens " + url);
 		}
 
-		// The stand-in grants what it is asked for.
-		public static void RequestUserAuthorization (UserAuthorization mode)
+		// As a phone's dialog does, the stand-in asks its user at each request and has the answer at the end
+		// of the frame; its user allows unless this is set to false.
+		public static bool userAllows = true;
+
+		public static AsyncOperation RequestUserAuthorization (UserAuthorization mode)
 		{
-			granted |= mode;
+			granted &= ~mode;
+			AsyncOperation request = new AsyncOperation ();
+			request.answer = () => granted = userAllows ? granted | mode : granted;
+			Engine.requests.Add (request);
+			return request;
 		}
 
 		public static bool HasUserAuthorization (UserAuthorization mode)

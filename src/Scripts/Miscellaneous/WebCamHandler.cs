@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class WebCamHandler : MonoBehaviour
@@ -29,10 +30,10 @@ public class WebCamHandler : MonoBehaviour
 	}
 
 	// Use this for initialization
-	void Start ()
+	IEnumerator Start ()
 	{
-		Application.RequestUserAuthorization (UserAuthorization.WebCam);
-		if (Application.HasUserAuthorization (UserAuthorization.WebCam)) {
+		yield return Application.RequestUserAuthorization (UserAuthorization.WebCam);
+		if (Application.HasUserAuthorization (UserAuthorization.WebCam) && WebCamTexture.devices.Length > 0) {
 
 			devices = WebCamTexture.devices;
 			deviceName = devices [0].name;
@@ -58,14 +59,14 @@ public class WebCamHandler : MonoBehaviour
 
 	public void StartWebCam ()
 	{
-		if (!wct.isPlaying) {
+		if (wct != null && !wct.isPlaying) {
 			wct.Play ();
 		}
 	}
 
 	public void StopWebCam ()
 	{
-		if (wct.isPlaying) {
+		if (wct != null && wct.isPlaying) {
 			wct.Stop ();
 		}
 	}

@@ -76,7 +76,7 @@ public class SoundTests : SceneTest
 	}
 
 	[Fact]
-	public void RandomPlayStopPlayAndAnEmptyPlaylist ()
+	public void RandomPlayStopPlayAndAKeptPlayerWithAnEmptyPlaylist ()
 	{
 		AudioSource source = MusicPlayer.Instance.GetComponent<AudioSource> ();
 		MusicPlayer.Instance.musicPlayerMode = MusicPlayerMode.RandomPlay;
@@ -91,12 +91,18 @@ public class SoundTests : SceneTest
 
 		GameObject silent = new GameObject ("Silent");
 		silent.SetActive (false);
-		silent.AddComponent<MusicPlayer> ().playlist = new AudioClip[0];
+		MusicPlayer kept = silent.AddComponent<MusicPlayer> ();
+		kept.playlist = new AudioClip[0];
+		kept.dontDestroy = true;
+		MusicPlayer.Instance = null;
 		silent.SetActive (true);
 		Printed ();
 		Scene.Wait (0.1f);
 		Assert.False (silent.GetComponent<AudioSource> ().isPlaying);
 		Assert.DoesNotContain ("Error", Printed ());
+		Scene.Load ();
+		Assert.True (silent.activeSelf);
+		UnityEngine.Object.Destroy (silent);
 	}
 
 	[Fact]

@@ -18,11 +18,11 @@ namespace UnityEngine
 		static List<(Component script, IEnumerator routine)> coroutines = new List<(Component, IEnumerator)> ();
 		internal static bool loading;
 
-		// Destroys the objects of the last scene, then builds the next one; what either does is not printed.
+		// Destroys the objects of the last scene but those kept, then builds the next one; what either does is not printed.
 		public static void LoadScene (Action build)
 		{
 			loading = true;
-			foreach (GameObject gameObject in objects.ToArray ()) {
+			foreach (GameObject gameObject in objects.FindAll (gameObject => !gameObject.kept)) {
 				Object.Destroy (gameObject);
 			}
 			build ();

@@ -11,7 +11,16 @@ namespace UnityEngine
 	{
 		internal bool destroyed;
 
+		internal bool kept;
+
 		public virtual string name { get; set; }
+
+		// The object (a component's whole object) is not destroyed when the next scene loads.
+		public static void DontDestroyOnLoad (Object target)
+		{
+			Component component = target as Component;
+			(component ? component.gameObject : target).kept = true;
+		}
 
 		public static void Destroy (Object obj)
 		{

@@ -23,6 +23,7 @@ public class MusicPlayer : MonoBehaviour
 				Destroy (gameObject);
 			} else {
 				Instance = this;
+				DontDestroyOnLoad (gameObject);
 			}
 		} else {
 			Instance = this;

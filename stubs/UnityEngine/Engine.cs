@@ -76,7 +76,7 @@ namespace UnityEngine
 			try {
 				return routine.MoveNext ();
 			} catch (Exception e) {
-				Debug.LogError (e.GetType ().Name + ": " + e.Message);
+				LogError (e);
 				return false;
 			}
 		}
@@ -98,9 +98,14 @@ namespace UnityEngine
 			try {
 				return method.Invoke (component, arguments);
 			} catch (TargetInvocationException e) {
-				Debug.LogError (e.InnerException.GetType ().Name + ": " + e.InnerException.Message);
+				LogError (e.InnerException);
 				return null;
 			}
+		}
+
+		static void LogError (Exception e)
+		{
+			Debug.LogError (e.GetType ().Name + ": " + e.Message);
 		}
 	}
 

@@ -15,12 +15,12 @@ public class SpriteAnimation : MonoBehaviour
 	[HideInInspector][SerializeField] protected bool mLoop = true;
 	[HideInInspector][SerializeField] protected bool mSnap = true;
 	protected bool mActive = true;
-	protected List<Sprite> mSpriteNames = new List<Sprite>();
-	protected SpriteRenderer mSprite;
+	protected List<Sprite> mSpriteList = new List<Sprite>();
+	protected SpriteRenderer mSpriteRenderer;
 	protected float mDelta = 0f;
 	protected int mIndex = 0;
 	int frames;
-	bool mIsPressed;
+	bool mIsPlaying;
 
 	Sprite[] oldSpriteList;
 
@@ -30,7 +30,7 @@ public class SpriteAnimation : MonoBehaviour
 	void Start ()
 	{
 		RebuildSpriteList ();
-		frames = mSpriteNames.Count;
+		frames = mSpriteList.Count;
 
 		if (playOnStart) {
 			Play (0);
@@ -45,15 +45,15 @@ public class SpriteAnimation : MonoBehaviour
 
 	public void RebuildSpriteList ()
 	{
-		if (mSprite == null) {
-			mSprite = GetComponent<SpriteRenderer> ();
+		if (mSpriteRenderer == null) {
+			mSpriteRenderer = GetComponent<SpriteRenderer> ();
 		}
 
-		mSpriteNames.Clear ();
+		mSpriteList.Clear ();
 
-		if (mSprite != null && sprites.Length > 0) {
+		if (mSpriteRenderer != null && sprites.Length > 0) {
 			foreach (var sprite in sprites) {
-				mSpriteNames.Add (sprite);
+				mSpriteList.Add (sprite);
 			}
 		}
 
@@ -62,8 +62,8 @@ public class SpriteAnimation : MonoBehaviour
 	public void Reset ()
 	{
 		mIndex = 0;
-		if (mSprite != null && mSpriteNames.Count > 0) {
-			mSprite.sprite = mSpriteNames [mIndex];
+		if (mSpriteRenderer != null && mSpriteList.Count > 0) {
+			mSpriteRenderer.sprite = mSpriteList [mIndex];
 		}
 	}
 
@@ -75,8 +75,8 @@ public class SpriteAnimation : MonoBehaviour
 		Reset ();
 		gameObject.SetActive (true);
 
-		if (!mIsPressed) {
-			mIsPressed = true;
+		if (!mIsPlaying) {
+			mIsPlaying = true;
 		}
 	}
 
@@ -86,37 +86,37 @@ public class SpriteAnimation : MonoBehaviour
 			commonAnimation = false;
 		}
 
-		if (mIsPressed) {
-			mIsPressed = false;
+		if (mIsPlaying) {
+			mIsPlaying = false;
 			Reset ();
 		}
 	}
 
 	public void PerformAction ()
 	{
-		if (mIsPressed && mSpriteNames.Count > 1 && framesPerSecond > 0f) {
+		if (mIsPlaying && mSpriteList.Count > 1 && framesPerSecond > 0f) {
 			mDelta += RealTime.deltaTime;
 
 			float rate = 1f / framesPerSecond;
 			if (rate < mDelta) {
 				mDelta = (rate > 0f) ? (mDelta - rate) : 0f;
 
-				if (++mIndex >= mSpriteNames.Count) {
+				if (++mIndex >= mSpriteList.Count) {
 					if (loop) {
 						if (oneshotAnimation) {
 							ResetAnimationList ();
 						}
 						Reset ();
 					} else {
-						mIndex = mSpriteNames.Count - 1;
+						mIndex = mSpriteList.Count - 1;
 					}
 				}
 
-				mSprite.sprite = mSpriteNames [mIndex];
+				mSpriteRenderer.sprite = mSpriteList [mIndex];
 			}
 		}
 
-		if (!mIsPressed && oneshotAnimation) {
+		if (!mIsPlaying && oneshotAnimation) {
 			ResetAnimationList ();
 		}
 	}
@@ -125,7 +125,7 @@ public class SpriteAnimation : MonoBehaviour
 	{
 		sprites = newSpriteList;
 		RebuildSpriteList ();
-		mSprite.sprite = mSpriteNames [0];
+		mSpriteRenderer.sprite = mSpriteList [0];
 	}
 
 	public void SetOneshotSpriteList (Sprite[] newSpriteList)
@@ -152,7 +152,7 @@ public class SpriteAnimation : MonoBehaviour
 
 	public bool IsAnimationEnd ()
 	{
-		if (mIndex == mSpriteNames.Count - 1) {
+		if (mIndex == mSpriteList.Count - 1) {
 			return true;
 		} else {
 			return false;

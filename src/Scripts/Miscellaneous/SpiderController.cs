@@ -9,14 +9,14 @@ public class SpiderController : MonoBehaviour
 	public float spiderMoveDelay = 3.0f;
 	public float tmpSpiderMoveTimer;
 
-	Main ms;
+	Main main;
 
 	public bool moveUp = true;
 
 	// Use this for initialization
 	void Start ()
 	{
-		ms = Main.Instance;
+		main = Main.Instance;
 	}
 	
 	// Update is called once per frame
@@ -32,12 +32,12 @@ public class SpiderController : MonoBehaviour
 
 	void SetSpiderMoveTrue ()
 	{
-		ms.SpiderMoveTrue ();
+		main.SpiderMoveTrue ();
 	}
 
 	void SetSpiderMoveFalse ()
 	{
-		ms.SpiderMoveFalse ();
+		main.SpiderMoveFalse ();
 	}
 
 	void StopAnim ()
@@ -52,7 +52,7 @@ public class SpiderController : MonoBehaviour
 
 	void SpiderMove ()
 	{
-		if (ms.gameStarted && !ms.spiderMove) {
+		if (main.gameStarted && !main.spiderMove) {
 			tmpSpiderMoveTimer += Time.deltaTime;
 
 			if (tmpSpiderMoveTimer >= spiderMoveDelay) {
@@ -60,9 +60,9 @@ public class SpiderController : MonoBehaviour
 				moveUp = !moveUp;
 
 				if (moveUp) {
-					ms.spiderControllerAnimator.SetTrigger ("MoveUp");
+					main.spiderControllerAnimator.SetTrigger ("MoveUp");
 				} else if (!moveUp) {
-					ms.spiderControllerAnimator.SetTrigger ("MoveDown");
+					main.spiderControllerAnimator.SetTrigger ("MoveDown");
 				}
 			}
 		}

@@ -53,11 +53,11 @@ public class SoundPlayer : MonoBehaviour
 
 	void GetAllSounds ()
 	{
-		Object[] temp = Resources.LoadAll ("Sounds");
+		Object[] assets = Resources.LoadAll ("Sounds");
 
-		if (temp.Length > 0) {
-			foreach (Object t in temp) {
-				AudioClip clip = (AudioClip)t;
+		if (assets.Length > 0) {
+			foreach (Object asset in assets) {
+				AudioClip clip = (AudioClip)asset;
 				sounds.Add (clip.name, clip);
 			}
 		} else {

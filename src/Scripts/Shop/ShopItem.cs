@@ -32,7 +32,7 @@ public class ShopItem : MonoBehaviour
 			buyButton = GetComponent<UIButton> ();
 		}
 		currentQuantity = PlayerPrefs.GetInt ("shopitem_" + itemIndex + "_quantity", 0);
-		available = (currentQuantity >= 0 && currentQuantity < maxQuantity) ? true : false;
+		available = (currentQuantity >= 0 && currentQuantity < maxQuantity);
 
 		if (!available)
 			Lock ();

@@ -19,7 +19,7 @@ public class ShopListItem : MonoBehaviour
 			Debug.LogError ("ShopController not found!");
 		}
 
-		available = (PlayerPrefs.GetInt ("shoplistitem_" + itemIndex, 0) == 1) ? true : false;
+		available = (PlayerPrefs.GetInt ("shoplistitem_" + itemIndex, 0) == 1);
 
 		if (lockOnStart && !available) {
 			Lock ();

@@ -144,7 +144,7 @@ public class SoundPlayer : MonoBehaviour
 			StopDelayedSound ();
 		} else {
 			if (loopObjectsList.ContainsKey (postfix)) {
-				Destroy (loopObjectsList [postfix].gameObject);
+				Destroy (loopObjectsList [postfix]);
 				loopObjectsList.Remove (postfix);
 			}
 		}

@@ -188,9 +188,8 @@ namespace UnityEngine
 
 		public static AsyncOperation RequestUserAuthorization (UserAuthorization mode)
 		{
-			granted &= ~mode;
 			AsyncOperation request = new AsyncOperation ();
-			request.answer = () => granted = userAllows ? granted | mode : granted;
+			request.answer = () => granted = userAllows ? granted | mode : granted & ~mode;
 			Engine.requests.Add (request);
 			return request;
 		}
